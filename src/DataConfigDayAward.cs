@@ -45,6 +45,10 @@ public partial class DataConfigDayAward : Singleton<DataConfigDayAward>
 		}
 	}
 
+	void InitDate()
+	{
+		dDataObj = DXUtils.JsonToTable<ConfigDayAwardKey, ConfigDayAwardType>(Resources.Load<TextAsset>(loadPath + "DataConfigDayAward").text);
+	}
 
 	public Dictionary<ConfigDayAwardType, string> GetContentByKey(ConfigDayAwardKey _key)
 	{ return dDataObj[_key]; }

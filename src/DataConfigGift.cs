@@ -15,14 +15,17 @@ public enum ConfigGiftType
 {
 	text,
 	coin,
-	hear
+	hear,
+	GiftWeight,
+	Gift1Max,
+	Gift2Max
 }
 
 
 public partial class DataConfigGift : Singleton<DataConfigGift>
 {
 	/// <summary>
-	/// One row per gift, with text, coin and hear columns as strings.
+	/// One row per gift, with its columns as strings.
 	/// </summary>
 	public Dictionary<ConfigGiftKey, Dictionary<ConfigGiftType, string>> dDataObj;
 	public const string loadPath = "GameData/";
@@ -40,6 +43,10 @@ public partial class DataConfigGift : Singleton<DataConfigGift>
 		}
 	}
 
+	void InitDate()
+	{
+		dDataObj = DXUtils.JsonToTable<ConfigGiftKey, ConfigGiftType>(Resources.Load<TextAsset>(loadPath + "DataConfigGift").text);
+	}
 
 	public Dictionary<ConfigGiftType, string> GetContentByKey(ConfigGiftKey _key)
 	{ return dDataObj[_key]; }

@@ -44,6 +44,10 @@ public partial class DataConfigGodMonster : Singleton<DataConfigGodMonster>
 		}
 	}
 
+	void InitDate()
+	{
+		dDataObj = DXUtils.JsonToTable<ConfigGodMonsterKey, ConfigGodMonsterType>(Resources.Load<TextAsset>(loadPath + "DataConfigGodMonster").text);
+	}
 
 	public Dictionary<ConfigGodMonsterType, string> GetContentByKey(ConfigGodMonsterKey _key)
 	{ return dDataObj[_key]; }

@@ -4,26 +4,28 @@ using QFramework;
 
 public enum ConfigHeroNameKey
 {
-	hero1,
-	hero2,
-	hero3,
-	hero4,
-	hero5,
-	hero6,
-	hero7,
-	hero8,
+	A1,
+	A2,
+	A3,
+	A4,
+	A5,
+	A6,
+	A7,
+	A8,
 }
 
 public enum ConfigHeroNameType
 {
-	name
+	name,
+	nameDes,
+	unlockLevel
 }
 
 
 public partial class DataConfigHeroName : Singleton<DataConfigHeroName>
 {
 	/// <summary>
-	/// Eight hero rows, each with a single name column.
+	/// Eight title rows, each with a name, its description and the level that unlocks it.
 	/// </summary>
 	public Dictionary<ConfigHeroNameKey, Dictionary<ConfigHeroNameType, string>> dDataObj;
 	public const string loadPath = "GameData/";
@@ -41,12 +43,16 @@ public partial class DataConfigHeroName : Singleton<DataConfigHeroName>
 		}
 	}
 
+	void InitDate()
+	{
+		dDataObj = DXUtils.JsonToTable<ConfigHeroNameKey, ConfigHeroNameType>(Resources.Load<TextAsset>(loadPath + "DataConfigHeroName").text);
+	}
 
 	public Dictionary<ConfigHeroNameType, string> GetContentByKey(ConfigHeroNameKey _key)
 	{ return dDataObj[_key]; }
 
 	/// <summary>
-	/// The string key must be a ConfigHeroNameKey name such as "hero3"; anything else throws.
+	/// The string key must be a ConfigHeroNameKey name such as "A3"; anything else throws.
 	/// </summary>
 	public Dictionary<ConfigHeroNameType, string> GetContentByKey(string _key)
 	{ return dDataObj[(ConfigHeroNameKey)System.Enum.Parse(typeof(ConfigHeroNameKey), _key)]; }

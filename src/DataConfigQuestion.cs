@@ -1,5 +1,34 @@
 using QFramework;
 using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// One key a level, in play order.
+/// </summary>
+public enum ConfigQuestionKey
+{
+    Q1,
+    Q2,
+    Q3,
+    Q4,
+    Q5,
+    Q6,
+    Q7,
+    Q8,
+    Q9,
+    Q10,
+}
+
+/// <summary>
+/// options holds the choices separated by '|'; answer is the text of the right one.
+/// </summary>
+public enum ConfigQuestionType
+{
+    question,
+    options,
+    answer,
+    tips,
+}
 
 public partial class DataConfigQuestion : Singleton<DataConfigQuestion>
 {
@@ -24,6 +53,12 @@ public partial class DataConfigQuestion : Singleton<DataConfigQuestion>
             InitDate();
         }
     }
+
+    void InitDate()
+    {
+        dDataObj = DXUtils.JsonToTable<ConfigQuestionKey, ConfigQuestionType>(Resources.Load<TextAsset>(loadPath + "DataConfigQuestion").text);
+    }
+
     public Dictionary<ConfigQuestionType, string> GetContentByKey(ConfigQuestionKey _key)
     {
         // Throws KeyNotFoundException if the key has no entry; nothing here returns null for a

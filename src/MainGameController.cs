@@ -34,7 +34,8 @@ public class MainGameController : MonoBehaviour
 
         UIKit.OpenPanel<UIGamePanel>(new UIGamePanelData()
         {
-            barrierInfo = barrierInfo
+            barrierInfo = barrierInfo,
+            barrierNum = curBarrier
         });
     }
 
@@ -50,7 +51,8 @@ public class MainGameController : MonoBehaviour
         }
         barrierInfo = Singleton<DataConfigQuestion>.Instance.GetContentByKey((ConfigQuestionKey)curBarrier);
         UIKit.OpenPanel<UIGamePanel>(new UIGamePanelData(){
-            barrierInfo = barrierInfo
+            barrierInfo = barrierInfo,
+            barrierNum = curBarrier
         });
     }
 }

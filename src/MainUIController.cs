@@ -13,6 +13,8 @@ public class MainUIController : MonoBehaviour
         TypeEventSystem.Register<GameShowMainUI>(ShowMainUI);
         TypeEventSystem.Register<GameShowSignInUI>(ShowSignInUI);
         TypeEventSystem.Register<GameShowCollectUI>(ShowCollectUI);
+        TypeEventSystem.Register<GameShowUnlockUI>(ShowUnlockUI);
+        TypeEventSystem.Register<GameShowGiftUI>(ShowGiftUI);
     }
 
     private void Start()
@@ -60,6 +62,18 @@ public class MainUIController : MonoBehaviour
     private void ShowUnlockUI(GameShowUnlockUI gameShowUnlockUI = null)
     {
         UIKit.OpenPanel<UIUnlockPanel>();
+    }
+
+    /// <summary>
+    /// The gift follows the gifts taken so far, held at the last row once all are taken.
+    /// </summary>
+    private void ShowGiftUI(GameShowGiftUI gameShowGiftUI = null)
+    {
+        int giftLevel = Math.Min(Singleton<PlayerData>.Instance.historyGiftLevel, Enum.GetValues(typeof(ConfigGiftKey)).Length - 1);
+        UIKit.OpenPanel<UIGiftPanel>(new UIGiftPanelData()
+        {
+            giftInfo = Singleton<DataConfigGift>.Instance.GetContentByKey((ConfigGiftKey)giftLevel)
+        });
     }
     
     /// <summary>

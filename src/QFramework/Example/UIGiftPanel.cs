@@ -151,6 +151,7 @@ namespace QFramework.Example
 
 		void WatchAdGetGiftCallback()
         {
+			Singleton<PlayerData>.Instance.AddGiftData();
 			OpenGetAndShareTc();
         }
 
@@ -178,6 +179,8 @@ namespace QFramework.Example
 			// Closing the result view goes back to the game, not to this panel.
 			GotGiftAndShareTc.btn_back.onClick.RemoveAllListeners();
 			GotGiftAndShareTc.btn_back.onClick.AddListener(GetGiftAward);
+			GotGiftAndShareTc.btn_share.onClick.RemoveAllListeners();
+			GotGiftAndShareTc.btn_share.onClick.AddListener(ShareFirend);
 			GotGiftAndShareTc.gameObject.Show();
                 
 

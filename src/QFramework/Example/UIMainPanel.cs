@@ -110,6 +110,11 @@ namespace QFramework.Example
         protected override void OnInit(IUIData uiData)
 		{
 			mData = uiData as UIMainPanelData ?? new UIMainPanelData();
+			btn_start.onClick.AddListener(onStartGame);
+			energy_add.onClick.AddListener(watchAddEnergy);
+			tips_add.onClick.AddListener(watchAddTipsCard);
+			btn_collect.onClick.AddListener(ButtonClick_Collect);
+			addNum.btn_no.onClick.AddListener(addNum.CloseUI);
 		}
 		protected override void OnOpen(IUIData uiData)
 		{
