@@ -157,4 +157,18 @@ public class MainScreenTests
         Scene.RunFrame();
         Assert.False(IsShown("updateObj"));
     }
+
+    [Fact]
+    public void VersionsCompareDottedPartByPart()
+    {
+        foreach (var (version, published, shown) in new[] { ("1.0.0", "0.12.0", false), ("1.10.0", "2.0.0", true) })
+        {
+            var config = Load("");
+            config.version = version;
+            config.isCheckLocalVersion = true;
+            config.localVersionInfoStr = "{\"android\": {\"version\": \"" + published + "\"}}";
+            Scene.RunFrame();
+            Assert.Equal(shown, IsShown("updateObj"));
+        }
+    }
 }
