@@ -232,6 +232,7 @@ public class PlayerData : Singleton<PlayerData>
         addEnergyTimer = TimeTool.GetNowUTCTime();
         LocalPlayerPrefsCC.Instance.SetEnergy(energyNum);
         LocalPlayerPrefsCC.Instance.SetAddEnergyTimer(addEnergyTimer + "");
+        TypeEventSystem.Send<GameUpdateInfo>();
     }
     public int getEnergyTimer()
     {
@@ -244,6 +245,7 @@ public class PlayerData : Singleton<PlayerData>
         // Nothing stops the count from going below zero; the caller has to check tipsCards first.
         tipsCards--;
         LocalPlayerPrefsCC.Instance.SettipsCard(tipsCards);
+        TypeEventSystem.Send<GameUpdateInfo>();
     }
     public void ChoiceError()
     {

@@ -19,7 +19,7 @@ public class MainScreenTests
     public void EnergyRefillsOneATenMinutesUpToTwo()
     {
         SignedIn(("my_energy", 0), ("my_addEnergyTimer", Now - 35 * 60));
-        Assert.Equal(2, Player.energyNum);
+        Assert.Equal("2", Text("txt_energy"));
 
         SignedIn(("my_energy", 0), ("my_addEnergyTimer", Now - 5 * 60));
         Assert.Equal(0, Player.energyNum);

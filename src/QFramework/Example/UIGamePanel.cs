@@ -157,7 +157,6 @@ namespace QFramework.Example
 			{
 				Singleton<PlayerData>.Instance.LookTips();
 				txt_tipsInfo.gameObject.SetActive(true);
-				updateInfo();
 				return;
 			}
 			Singleton<ADMgr>.Instance.PlayRewardVideoAd(() => { Singleton<PlayerData>.Instance.AddTipsCard(1); }, 6);
