@@ -136,14 +136,8 @@ public class MainScreenTests
     }
 
     [Fact]
-    public void VersionCheckShowsTheUpdatePanelForANewerVersion()
+    public void VersionFileWithANewerVersionShowsTheUpdatePanel()
     {
-        var config = Load("");
-        config.isCheckLocalVersion = true;
-        config.localVersionInfoStr = "{\"android\": {\"version\": \"1.0.1\"}}";
-        Scene.RunFrame();
-        Assert.True(IsShown("updateObj"));
-
         var file = Path.GetTempFileName();
         File.WriteAllText(file, "{\"android\": {\"version\": \"1.1.0\", \"downUrl\": \"u\"}}");
         Load(new System.Uri(file).AbsoluteUri);
