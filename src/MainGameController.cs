@@ -20,6 +20,12 @@ public class MainGameController : MonoBehaviour
 
     }
 
+    private void OnDestroy()
+    {
+        TypeEventSystem.UnRegister<GameNext>(OnGoNextBarrier);
+        TypeEventSystem.UnRegister<GameBegin>(StartGame);
+    }
+
     void StartGame(GameBegin gameBegin = null)
     {
         // The level count is the number of ConfigQuestionKey values. A saved level past the end is

@@ -17,6 +17,15 @@ public class MainUIController : MonoBehaviour
         TypeEventSystem.Register<GameShowGiftUI>(ShowGiftUI);
     }
 
+    private void OnDestroy()
+    {
+        TypeEventSystem.UnRegister<GameShowMainUI>(ShowMainUI);
+        TypeEventSystem.UnRegister<GameShowSignInUI>(ShowSignInUI);
+        TypeEventSystem.UnRegister<GameShowCollectUI>(ShowCollectUI);
+        TypeEventSystem.UnRegister<GameShowUnlockUI>(ShowUnlockUI);
+        TypeEventSystem.UnRegister<GameShowGiftUI>(ShowGiftUI);
+    }
+
     private void Start()
     {
         // Refreshed before isSignIn is read, so the choice between the sign-in panel and the main

@@ -128,8 +128,9 @@ namespace QFramework.Example
 		}
 		protected override void OnShow()
 		{
-			// Registered on show but removed only on close; showing again without closing
-			// registers updateInfo a second time.
+			// Removed first, so showing again without closing keeps one registration for close
+			// to remove.
+			TypeEventSystem.UnRegister<GameUpdateInfo>(updateInfo);
 			TypeEventSystem.Register<GameUpdateInfo>(updateInfo);
 		}
 		protected override void OnHide()
