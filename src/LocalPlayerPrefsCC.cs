@@ -39,12 +39,9 @@ public class LocalPlayerPrefsCC :ISingleton
     {
         return long.Parse(PlayerPrefs.GetString("my_addEnergyTimer", "0"));
     }
-    /// <summary>
-    /// Despite its name, the parameter holds the energy refill time.
-    /// </summary>
-    public void SetAddEnergyTimer(string loginTimer)
+    public void SetAddEnergyTimer(string addEnergyTimer)
     {
-        PlayerPrefs.SetString("my_addEnergyTimer", loginTimer);
+        PlayerPrefs.SetString("my_addEnergyTimer", addEnergyTimer);
     }
     public int GetTipsCard()
     {
