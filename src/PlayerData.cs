@@ -47,7 +47,7 @@ public class PlayerData : Singleton<PlayerData>
         curHeroNameLevel = LocalPlayerPrefsCC.Instance.GetCurHeroNameLevel();
         maxHeroNameLevel = LocalPlayerPrefsCC.Instance.GetMaxHeroNameLevel();
         collectMonsterNum = LocalPlayerPrefsCC.Instance.GetCollectMonsterNum();
-        historyGiftLevel = LocalPlayerPrefsCC.Instance.GetHistoryGiftLevel(); ;
+        historyGiftLevel = LocalPlayerPrefsCC.Instance.GetHistoryGiftLevel();
         passLevel = 0;
         Debug.Log(loginTimer);
         Debug.Log(addEnergyTimer);
@@ -220,8 +220,7 @@ public class PlayerData : Singleton<PlayerData>
             return;
         }
         // Example: 25 minutes, which is 1500 s, gives 2 points.
-        int tempNum = (int)((TimeTool.GetNowUTCTime() - addEnergyTimer) / (10 * 60));
-        energyNum = energyNum + tempNum;
+        energyNum = energyNum + (int)((TimeTool.GetNowUTCTime() - addEnergyTimer) / (10 * 60));
         // Refills never take energy above 2.
         if (energyNum > 2)
         {
