@@ -9,7 +9,6 @@ public class DAction
 
     public void Set(System.Action action)
     {
-        mAction = null;
         mAction = action;
     }
 
