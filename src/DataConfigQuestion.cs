@@ -33,8 +33,7 @@ public enum ConfigQuestionType
 public partial class DataConfigQuestion : Singleton<DataConfigQuestion>
 {
     /// <summary>
-    /// Folder prefix for the question data files; InitDate, which fills dDataObj, is the one
-    /// expected to use it.
+    /// Folder prefix that InitDate loads the question table from.
     /// </summary>
     public const string loadPath = "GameData/";
 
